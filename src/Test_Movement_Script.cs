@@ -33,14 +33,13 @@ public class Test_Movement_Script : MonoBehaviour
             transform.position = new Vector3(transform.position.x + 0.1f * speed, transform.position.y, transform.position.z);
             
         }
-        // Debug keys shift difficulty by one with no limit; leaving 1 to 12 makes ChangeText
-        // throw.
-        if (Input.GetKeyDown(KeyCode.Minus))
+        // Debug keys shift difficulty by one, kept within 1 to 12, the formulas ChangeText labels.
+        if (Input.GetKeyDown(KeyCode.Minus) && difficulty > 1)
         {
             difficulty--;
             calcs.ChangeText(difficulty);
         }
-        if (Input.GetKeyDown(KeyCode.RightBracket))
+        if (Input.GetKeyDown(KeyCode.RightBracket) && difficulty < 12)
         {
             difficulty++;
             calcs.ChangeText(difficulty);
