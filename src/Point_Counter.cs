@@ -145,8 +145,7 @@ public class Point_Counter : MonoBehaviour
         {
             // Points fall linearly with distance: 0.1 gives 1900, 1.0 gives 1000, and just under
             // 2.0 gives about 0.
-            int b = Mathf.FloorToInt(2000 - distance * 1000);
-            points += b;
+            points += Mathf.FloorToInt(2000 - distance * 1000);
             sounds.Play_random_good();
             effects.set_effect(2);
         }
@@ -184,15 +183,14 @@ public class Point_Counter : MonoBehaviour
     {
         // A missing key reads as 0, so the first finished round always stores its score.
         int old_points = PlayerPrefs.GetInt("HighScore");
-        int new_points = points;
 
 
-        if (new_points > old_points)
+        if (points > old_points)
         {
-            PlayerPrefs.SetInt("HighScore", new_points);
+            PlayerPrefs.SetInt("HighScore", points);
         }
 
-        endpoints_text.text = "Your Score: " + new_points.ToString();
+        endpoints_text.text = "Your Score: " + points.ToString();
 
         // Read back after the possible write, so it shows the new best when this round beat it.
         int best_points = PlayerPrefs.GetInt("HighScore");
