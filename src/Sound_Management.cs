@@ -25,9 +25,8 @@ public class Sound_Management : MonoBehaviour
 
     public void Play_random_good()
     {
-        // The upper bound is exclusive for ints, so a is 1 to 3 and the default case is never hit.
-        int a = Random.Range(1, 4);
-        switch (a)
+        // The upper bound is exclusive for ints, so the pick is 1 to 3 and the default case is never hit.
+        switch (Random.Range(1, 4))
         {
             case 1: source.PlayOneShot(good1, 0.7f); break;
             case 2: source.PlayOneShot(good2, 0.7f); break;
@@ -38,8 +37,7 @@ public class Sound_Management : MonoBehaviour
 
     public void Play_random_great()
     {
-        int a = Random.Range(1, 4);
-        switch (a)
+        switch (Random.Range(1, 4))
         {
             case 1: source.PlayOneShot(great1, 0.7f); break;
             case 2: source.PlayOneShot(great2, 0.7f); break;
